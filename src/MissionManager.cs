@@ -98,6 +98,8 @@ public class MissionManager : MonoBehaviour {
 
         refreshMissionStatus();     //check attainment vs current goal
 
+        checkRank();                //show the loaded rank beside the missions
+
         // The sound component is only used when a star is claimed, so fetching it after the
         // refresh is enough.
         sound = soundMgr.GetComponent<soundManager>();

@@ -130,8 +130,8 @@ public class SaveManager : MonoBehaviour
         normalOrb = PlayerPrefs.GetInt("normalOrb");
 
         //Initiate the orbs the player has equipped
-        equippedDecay = PlayerPrefs.GetInt("equippedViralOrb");
-        equippedViral = PlayerPrefs.GetInt("equippedDecayOrb");
+        equippedDecay = PlayerPrefs.GetInt("equippedDecayOrb");
+        equippedViral = PlayerPrefs.GetInt("equippedViralOrb");
 
 
     }
