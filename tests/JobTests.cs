@@ -244,7 +244,7 @@ public class JobTests : SceneTest
     [Fact]
     public void StoreSellsAndEquipsGear()
     {
-        Game.BrainzAvailableTotal = 4000;
+        Game.BrainzAvailableTotal = 7000;
         Store.unlockdoubleJump(500);
         Store.unlockhighJump(250);
         Store.unlockscythe(2500);
@@ -253,7 +253,8 @@ public class JobTests : SceneTest
         Assert.Equal("Equipped", Text("highJump"));
         Assert.Equal("Equipped", Text("scythe"));
         Assert.True(Find("Scythe").activeSelf);
-        Assert.False(Find("PetReaper").activeSelf);
+        Assert.True(Find("PetReaper").activeSelf);
+        Assert.Equal("Equipped", Text("petReaper"));
         Assert.Equal(750, Game.BrainzAvailableTotal);
         Game.StartGame();
         Get<PlayerController>("Player").Jump();
