@@ -38,7 +38,7 @@ namespace UnityEngine
             Time.time += Time.deltaTime;
             // Scripts that Awake or Start instantiates are awoken and started in the same frame.
             MonoBehaviour[] fresh;
-            while ((fresh = Scripts().Where(s => !s.awoken || (!s.started && Live(s))).ToArray()).Length > 0)
+            while ((fresh = Active<MonoBehaviour>().Where(s => !s.awoken || (!s.started && Live(s))).ToArray()).Length > 0)
             {
                 foreach (MonoBehaviour script in fresh.Where(s => !s.awoken))
                 {
@@ -54,7 +54,7 @@ namespace UnityEngine
                     }
                 }
             }
-            MonoBehaviour[] scripts = Scripts();
+            MonoBehaviour[] scripts = Active<MonoBehaviour>();
             foreach (string message in new[] { "FixedUpdate", "Update" })
             {
                 foreach (MonoBehaviour script in scripts.Where(s => s.started && Live(s)))
@@ -70,7 +70,7 @@ namespace UnityEngine
                     StartCoroutine(coroutine.owner, coroutine.routine);
                 }
             }
-            foreach (Rigidbody2D body in scene.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<Rigidbody2D>()).ToArray())
+            foreach (Rigidbody2D body in Active<Rigidbody2D>())
             {
                 body.transform.position = body.transform.position + (Vector3)(body.velocity * Time.deltaTime);
             }
@@ -81,9 +81,9 @@ namespace UnityEngine
             }
         }
 
-        static MonoBehaviour[] Scripts()
+        static T[] Active<T>()
         {
-            return scene.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<MonoBehaviour>()).ToArray();
+            return scene.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<T>()).ToArray();
         }
 
         static bool Live(MonoBehaviour script)
