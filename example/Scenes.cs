@@ -226,7 +226,9 @@ public static class Scenes
     static GameObject Obstacle(string name, string counterTag)
     {
         GameObject obstacle = Body(Make(name, "Scroller"));
-        obstacle.AddComponent<ObstacleBreakAnim>().canBeDestroyedBySuperform = true;
+        ObstacleBreakAnim breaks = obstacle.AddComponent<ObstacleBreakAnim>();
+        breaks.canBeDestroyedBySuperform = true;
+        breaks.canBeDestroyedByTank = true;
         obstacle.AddComponent<ScrollingObject>();
         Make(counterTag, counterTag, obstacle, 1, 0).AddComponent<BoxCollider2D>();
         return Engine.Prefab(obstacle);

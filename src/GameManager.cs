@@ -277,7 +277,6 @@ public class GameManager : MonoBehaviour
         playerDeathsTotal++;                                //add one to the player deaths counter
         PlayerPrefs.SetInt("playerDeathsTotal", playerDeathsTotal);
 
-        // jumpsThisRun is not reset here with the other run counters.
         PlayerPrefs.SetInt("triggerBehemoth", triggerBehemoth); //store this run's total of active triggers remaining
         PlayerPrefs.SetInt("triggerWraith", triggerWraith);
 
@@ -289,6 +288,7 @@ public class GameManager : MonoBehaviour
         towersClearedThisRun = 0;
         spikesClearedThisRun = 0;
         distanceThisRun = 0;
+        jumpsThisRun = 0;
 
         btnAnim.SetTrigger("GameOver"); //trigger the button animation to show up for a new run
         gameOvertext.SetActive(true);   //modal enabled showing you your stats and allowing you to go to other parts of the game

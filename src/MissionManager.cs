@@ -156,8 +156,6 @@ public class MissionManager : MonoBehaviour {
             missilesNeededTotal = missilesNeededTotal * (GameManager.instance.Rank);
             towersNeededTotal = towersNeededTotal * (GameManager.instance.Rank);
 
-            totalDistanceNeeded = totalDistanceNeeded * (GameManager.instance.Rank);
-
         }
 
         else if (GameManager.instance.Rank > 5 && GameManager.instance.Rank <= 10)
@@ -177,8 +175,6 @@ public class MissionManager : MonoBehaviour {
             spikesNeededTotal = spikesNeededTotal * (2 + GameManager.instance.Rank);
             missilesNeededTotal = missilesNeededTotal * (GameManager.instance.Rank);
             towersNeededTotal = towersNeededTotal * (2 + GameManager.instance.Rank);
-
-            totalDistanceNeeded = totalDistanceNeeded * (2 + GameManager.instance.Rank);
 
         }
 

@@ -37,7 +37,7 @@ public class ObstacleBreakAnim : MonoBehaviour {
             normalForm = true;
         }
 
-        if (this.canBeDestroyedBySuperform && other.gameObject.tag == "Mutation")
+        if (this.canBeDestroyedByTank && other.gameObject.tag == "Mutation")
         {
             anim.SetBool("Active", false);
             anim.SetTrigger("Destroyed");

@@ -204,8 +204,8 @@ public class SpawnPool : MonoBehaviour
 
                             if (currentColumn >= columnPoolSize)
                             {
-                                //Shift it back 3 places in the array
-                                currentColumn -= 3;
+                                //Shift it back 3 places in the array, no further than its start
+                                currentColumn = Math.Max(currentColumn - 3, 0);
                             }
                         }
 
@@ -216,7 +216,7 @@ public class SpawnPool : MonoBehaviour
                         {
                             // This is reached when a single shift runs past the end. With 5 slots,
                             // a pick of 4 that matches last becomes 5, then 5 - 2 = 3.
-                            currentColumn -= 2;
+                            currentColumn = Math.Max(currentColumn - 2, 0);
                         }
                     }
 

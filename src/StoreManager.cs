@@ -284,6 +284,12 @@ public class StoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("brainz", GameManager.instance.BrainzAvailableTotal);
             PlayerPrefs.SetInt("equippedDecayOrb", 1);
             PlayerPrefs.SetInt("equippedViralOrb", 0);
+            if(GameManager.instance.viralOrb == true){
+                viralOrb.text = "Owned";
+            }
+            if(GameManager.instance.normalOrb == true){
+                normalOrb.text = "Owned";
+            }
             SaveGearText();
             sound.SoundPurchase();
         } else if(GameManager.instance.decayOrb == true){
@@ -313,6 +319,12 @@ public class StoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("brainz", GameManager.instance.BrainzAvailableTotal);
             PlayerPrefs.SetInt("equippedDecayOrb", 0);
             PlayerPrefs.SetInt("equippedViralOrb", 1);
+            if(GameManager.instance.decayOrb == true){
+                decayOrb.text = "Owned";
+            }
+            if(GameManager.instance.normalOrb == true){
+                normalOrb.text = "Owned";
+            }
             SaveGearText();
             sound.SoundPurchase();
         } else if(GameManager.instance.viralOrb == true){
@@ -343,6 +355,12 @@ public class StoreManager : MonoBehaviour {
             PlayerPrefs.SetInt("normalOrb", 1);
             normalOrb.text = "Equipped";
             PlayerPrefs.SetInt("brainz", GameManager.instance.BrainzAvailableTotal);
+            if(GameManager.instance.decayOrb == true){
+                decayOrb.text = "Owned";
+            }
+            if(GameManager.instance.viralOrb == true){
+                viralOrb.text = "Owned";
+            }
             SaveGearText();
             sound.SoundButtonPress();
         } else if(GameManager.instance.normalOrb == true) {

@@ -398,6 +398,11 @@ public class JobTests : SceneTest
         Find("Tower").transform.position = new Vector2(-11, 0);
         Frames(1);
         Assert.True(Get<Animator>("Tower").GetBool("Active"));
+        // The tank's contact reads the tank's own flag.
+        Get<ObstacleBreakAnim>("Tower").canBeDestroyedBySuperform = false;
+        new GameObject("Tank") { tag = "Mutation" }.AddComponent<BoxCollider2D>();
+        Touch("Tank", "Tower");
+        Assert.False(Get<Animator>("Tower").GetBool("Active"));
 
         Find("Player").transform.position = new Vector2(-3, 2);
         Frames(1);

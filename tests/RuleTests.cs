@@ -10,10 +10,10 @@ using Xunit;
 public class RuleTests : SceneTest
 {
     [Theory]
-    [InlineData(3, 1, "Total Distance Needed - 0 of 13500")]
+    [InlineData(3, 1, "Total Distance Needed - 0 of 4500")]
     [InlineData(8, 2, "Total Humans Eaten - 0 of 550")]
     [InlineData(8, 4, "Total Missiles Dodged - 0 of 120")]
-    [InlineData(8, 1, "Total Distance Needed - 0 of 150000")]
+    [InlineData(8, 1, "Total Distance Needed - 0 of 15000")]
     [InlineData(15, 4, "Total Missiles Dodged - 0 of 255")]
     [InlineData(25, 2, "Total Humans Eaten - 0 of 1400")]
     [InlineData(35, 3, "Total Spikes Jumped - 0 of 1200")]
@@ -184,6 +184,16 @@ public class RuleTests : SceneTest
             bool shiftedBack = picks[i] == 3 && picks[i - 2] + picks[i - 1] == 7;
             Assert.True(shiftedBack || (picks[i] != picks[i - 1] && picks[i] != picks[i - 2]), string.Join(",", picks));
         }
+
+        // A pool of two can't steer away from both last picks: its picks stay in the pool.
+        SpawnPool pair = new GameObject("PairSpawner").AddComponent<SpawnPool>();
+        pair.PrefabArray = pool.PrefabArray.Take(2).ToArray();
+        pair.randomCycle = true;
+        for (int i = 0; i < 100; i++)
+        {
+            pair.timeSinceLastSpawned = pair.spawnRate;
+            Frames(1);
+        }
     }
 
     [Theory]
@@ -347,12 +357,12 @@ public class RuleTests : SceneTest
         Touch("Player", "Spikes");
         player.Jump();
         Assert.Equal(1, Game.playerDeathsTotal);
-        Assert.Equal(1, Game.jumpsThisRun);
+        Assert.Equal(0, Game.jumpsThisRun);
 
         Game.StartGame();
         Assert.Equal(-1f, Find("Player").transform.position.y);
         player.Jump();
-        Assert.Equal(2, Game.jumpsThisRun);
+        Assert.Equal(1, Game.jumpsThisRun);
         Touch("Player", "Spikes");
         Assert.Equal(2, Game.playerDeathsTotal);
     }
