@@ -61,9 +61,9 @@ public class SpawnPool : MonoBehaviour
         for (int i = 0; i < columnPoolSize; i++)
         {
             //Spawn the new object by cycling through the pool array in unity
-            columns[i] = (GameObject)Instantiate(PrefabArray[cpArray],
-                                                 objectPoolPosition,
-                                                 Quaternion.identity);
+            columns[i] = Instantiate(PrefabArray[cpArray],
+                                     objectPoolPosition,
+                                     Quaternion.identity);
             cpArray++;
         }
     }
